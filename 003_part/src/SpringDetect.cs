@@ -1,0 +1,29 @@
+using UnityEngine;
+[System.Serializable]
+public class SpringDetect : MonoBehaviour
+{
+	public Animation AnimateSpring;
+	public AudioClip PushSound;
+	public SpringDetect()
+	{
+	}
+	public void Update()
+	{
+	}
+	/// <summary>
+	/// The spring only fires for objects tagged Player and ignores hits while its animation is
+	/// still playing.
+	/// </summary>
+	public void OnCollisionEnter(Collision theObject)
+	{
+		bool muted = true;
+		if (theObject.gameObject.tag == "Player" && !AnimateSpring.isPlaying)
+		{
+			AnimateSpring.Play("springFront");
+			if (SoundFxToggleBridge.BridgeSoundFXMuted != muted)
+			{
+				audio.PlayOneShot(PushSound);
+			}
+		}
+	}
+}
