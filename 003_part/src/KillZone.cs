@@ -31,6 +31,7 @@ public class KillZone : MonoBehaviour {
 	void OnTriggerEnter (Collider theObject) {
      
 		if ( theObject.gameObject.tag == "Player"){
+			StartCoroutine(KillPlayer(theObject));
          }
  	}
 	

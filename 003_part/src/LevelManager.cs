@@ -6,6 +6,8 @@ public class LevelManager : MonoBehaviour {
 	public int Score;
 	public int CurrentStage;
 	public int CurrentLevel;
+	// 1 when the next level opens a new stage
+	public int NextLevel;
 	//Target to Adjust Text Field on
 	public TextMesh ScoreText;
 	public TextMesh TrysText;
@@ -14,15 +16,21 @@ public class LevelManager : MonoBehaviour {
 	//level score and timer
 	private float Timer = 0;
 	//trys text string
-	private int Trys = 0;
+	public int Trys = 0;
 
 	
 	
 	// Use this for initialization
 	void Start () {
+		// a reset after a death takes back the score and trys it carried over
+		if(PersistScoreTrys.Persist){
+			Score = PersistScoreTrys.Score;
+			Trys = PersistScoreTrys.Trys;
+			PersistScoreTrys.Persist = false;
+		}
 		//set time as the score!
 		Timer = Score;
-		TrysText.text = "Trys : 0";
+		TrysText.text = "Trys : " + Trys;
 		
 		iTween.MoveBy(gameObject, iTween.Hash("y", 0.5f, "time", 0.1f, "easetype", "linear" ,"delay", 0.1f));
 		
@@ -71,6 +79,44 @@ public class LevelManager : MonoBehaviour {
 		}
 	}
 	
+	
+	// more points for time left, fewer for more trys
+	public int TabulatePoints(int score, int trys) {
+		return score * 100 / (trys + 1);
+	}
+	
+	
+	// true when this run beats the best saved for this stage and level
+	public bool CheckScoreTrys() {
+		return TabulatePoints(Score, Trys) > PlayerPrefs.GetInt("Stage_" + CurrentStage + "_Level_" + CurrentLevel + "_Score");
+	}
+	
+	
+	public void SaveScoreAndTrys() {
+		PlayerPrefs.SetInt("Stage_" + CurrentStage + "_Level_" + CurrentLevel + "_Score", TabulatePoints(Score, Trys));
+		PlayerPrefs.SetInt("Stage_" + CurrentStage + "_Level_" + CurrentLevel + "_Trys", Trys);
+	}
+	
+	
+	public void GotoNextLevel() {
+		Application.LoadLevel(Application.loadedLevel + 1);
+	}
+	
+	
+	public void GotoMainMenu() {
+		Application.LoadLevel("MainScene");
+	}
+	
+	
+	// after a death (Persist set) the try is counted and the score and trys are carried over
+	public void ResetLevel() {
+		if(PersistScoreTrys.Persist){
+			InCrementTrys();
+			PersistScoreTrys.Score = Score;
+			PersistScoreTrys.Trys = Trys;
+		}
+		Application.LoadLevel(Application.loadedLevel);
+	}
 	
 	
 }
