@@ -297,8 +297,16 @@ namespace UnityEngine
 			TwitterAndroid.LoggedIn = false;
 		}
 
-		/// <summary>A game object kept out of the running scene, as a prefab asset is.</summary>
+		/// <summary>A game object kept out of the running scene, as a prefab or a scene not yet loaded is.</summary>
 		public static GameObject Prefab(string name) { return new GameObject(name, false); }
+
+		/// <summary>Loads objects as a scene: they join the running scene, then each component wakes.</summary>
+		public static void Load(params GameObject[] objects)
+		{
+			foreach (GameObject go in objects) { go.inScene = true; scene.Add(go); }
+			foreach (GameObject go in objects)
+				foreach (Component c in go.components.ToList()) Send(c, "Awake", null);
+		}
 
 		/// <summary>Runs one frame that lasts the given real seconds.</summary>
 		public static void Frame(float seconds = 0.02f)
