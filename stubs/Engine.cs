@@ -59,7 +59,6 @@ namespace UnityEngine
 		public bool active = true;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool join)
