@@ -48,26 +48,24 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
-		internal static double now, real;
+		internal static double now;
 		internal static float frameSeconds;
 		internal static bool inFixedStep;
 
 		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameSeconds * timeScale; } }
-		public static float realtimeSinceStartup { get { return (float)real; } }
 		internal static float unscaledDeltaTime { get { return frameSeconds; } }
 
 		internal static void Advance(float seconds)
 		{
 			frameSeconds = seconds;
-			real += seconds;
 			now += seconds * timeScale;
 		}
 
 		internal static void Reset()
 		{
 			timeScale = 1f;
-			now = real = 0.0;
+			now = 0.0;
 			frameSeconds = 0f;
 		}
 	}
