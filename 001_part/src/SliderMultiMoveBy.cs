@@ -74,9 +74,7 @@ private GameObject SliderGO;
 			{
 				//create a raycast from the mouse pointer to x world coords
 				print ("Hit name Right Btn |"+hit.transform.name);
-					// Every object the ray can hit is expected to have a child named
-					// SliderBtnLeft, because the result of Find is read directly.
-					if(hit.transform.Find("SliderBtnLeft").name == LeftButtonGO.name){
+					if(hit.transform.name == LeftButtonGO.name){
 				
 					//MoveLargeSliderBtns in pos x animation on click
 					if(SliderAtOriginalPosition){
@@ -89,7 +87,7 @@ private GameObject SliderGO;
 					SliderAtOriginalPosition = true;
 					}
 			
-				}else if(hit.transform.Find("SliderBtnRight").name == RightButtonGO.name){
+				}else if(hit.transform.name == RightButtonGO.name){
 				
 					if(SliderAtOriginalPosition){
 						// The right button negates only X; Y moves by +Ypos as for the left
