@@ -53,7 +53,7 @@ public class PropelPusher : MonoBehaviour
 				{
 					print("retract");
 					// Time.time is at least 1 after the first second, which makes this Lerp land
-					// exactly on the original position.
+					// on the original position, to within float rounding.
 					transform.position = Vector3.Lerp(gameObject.transform.position, OrginialPosition, Time.time);
 					timer = 0f;
 					PusherActivated = false;
@@ -69,8 +69,8 @@ public class PropelPusher : MonoBehaviour
 				TraverseBackCount += Time.deltaTime;
 			}
 			dist = Vector3.Distance(OrginialPosition, gameObject.transform.position);
-			// Only an exact zero distance counts as home, which the snap above provides.
-			if (!(dist > 0f) && !PusherAtStart)
+			// Within a small tolerance counts as home, as the snap above may land one rounding step off.
+			if (!(dist > 0.001f) && !PusherAtStart)
 			{
 				ThisRigidBody.rigidbody.velocity = transform.TransformDirection(new Vector3(0f, 0f, 0f));
 				PusherAtStart = true;
