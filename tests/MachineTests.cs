@@ -80,7 +80,7 @@ public class MachineTests : Scene
 	}
 
 	[Fact]
-	public void MoverTurnsAtStopPosAndBackAtItsStart()
+	public void MoverTurnsAtStopPosAndBackAtItsStartAndPropelPingPongsToXThree()
 	{
 		GameObject mover = new GameObject("Mover");
 		mover.transform.position = new Vector3(1f, 0f, 0f);
@@ -98,6 +98,12 @@ public class MachineTests : Scene
 		Assert.InRange(highest, 3f, 3.1f);
 		Assert.InRange(lowest, 0.9f, 1f);
 		Assert.True(mover.transform.position.x > 1f);
+		GameObject propel = new GameObject("Propel");
+		propel.AddComponent<Propel>();
+		Host.Run(5f);
+		Assert.Equal(3f, propel.transform.position.x, 1);
+		Host.Run(4f);
+		Assert.Equal(0f, propel.transform.position.x, 1);
 	}
 
 	[Fact]

@@ -57,26 +57,26 @@ public class PartsTests : Scene
 	}
 
 	[Fact]
-	public void SliderMultiMoveByMovesByItsAmountOnEachTap()
+	public void SliderMultiMoveByMovesByItsAmountOnEachButtonTap()
 	{
+		GameObject left = Button("SliderBtnLeft", -4f, -3f), right = Button("SliderBtnRight", 4f, -3f);
 		GameObject slider = Button("Slider", 0f, 0f);
-		GameObject leftButton = Obj("SliderBtnLeft"), rightButton = Obj("SliderBtnRight");
-		leftButton.transform.parent = slider.transform;
-		rightButton.transform.parent = slider.transform;
 		SliderMultiMoveBy moveBy = slider.AddComponent<SliderMultiMoveBy>();
-		moveBy.LeftButtonGO = leftButton;
-		moveBy.RightButtonGO = rightButton;
+		moveBy.LeftButtonGO = left;
+		moveBy.RightButtonGO = right;
 		moveBy.Xpos = 2f;
 		moveBy.Ypos = 1f;
 		moveBy.MoveTime = 0.2f;
-		Host.Load(leftButton, rightButton);
 		Host.Frame();
 		Tap(slider);
 		Host.Run(0.3f);
-		Assert.Equal(new Vector3(2f, 1f, 0f), slider.transform.position);
-		Tap(slider);
+		Assert.Equal(Vector3.zero, slider.transform.position);
+		Tap(left);
 		Host.Run(0.3f);
-		Assert.Equal(new Vector3(4f, 2f, 0f), slider.transform.position);
+		Assert.Equal(new Vector3(2f, 1f, 0f), slider.transform.position);
+		Tap(right);
+		Host.Run(0.3f);
+		Assert.Equal(new Vector3(0f, 2f, 0f), slider.transform.position);
 	}
 
 	[Fact]
@@ -157,7 +157,7 @@ public class PartsTests : Scene
 	public void PropelPusherPushesHoldsSnapsBackAndRests()
 	{
 		GameObject button = Button("PusherButton", 3f, 0f);
-		GameObject pusher = Obj("Pusher");
+		GameObject pusher = Obj("Pusher", -2f, -1f);
 		button.AddComponent<TriggerPusher>().PusherGameObj = pusher;
 		pusher.AddComponent<Rigidbody>().useGravity = false;
 		PropelPusher propel = pusher.AddComponent<PropelPusher>();
@@ -170,13 +170,17 @@ public class PartsTests : Scene
 		Assert.True(pusher.rigidbody.isKinematic);
 		Press(ScreenOf(button));
 		Host.Run(0.3f);
-		Assert.InRange(pusher.transform.position.y, 1f, 2f);
+		Assert.InRange(pusher.transform.position.y, 0f, 1f);
 		Host.Run(0.4f);
-		Assert.InRange(pusher.transform.position.y, 2.3f, 2.7f);
+		Assert.InRange(pusher.transform.position.y, 1.3f, 1.7f);
 		Assert.Equal(Vector3.zero, pusher.rigidbody.velocity);
 		Host.Run(0.4f);
-		Assert.Equal(Vector3.zero, pusher.transform.position);
+		Assert.Equal(new Vector3(-2f, -1f, 0f), pusher.transform.position);
 		Assert.True(propel.PusherAtStart);
 		Assert.True(pusher.rigidbody.isKinematic);
+		Release();
+		Press(ScreenOf(button));
+		Host.Run(0.3f);
+		Assert.InRange(pusher.transform.position.y, 0f, 1f);
 	}
 }
