@@ -106,10 +106,10 @@ public class ScreenTests : Scene
 	}
 
 	[Theory]
-	[InlineData(typeof(GUITouchController), false, "Down Up")]
-	[InlineData(typeof(GUITouchController), true, "Over Down Up Exit")]
-	[InlineData(typeof(GUITouchControllerJS), false, "Down Up")]
-	[InlineData(typeof(GUITouchControllerJS), true, "Over Down Up Exit")]
+	[InlineData(typeof(GUITouchController), false, "Down Up Down Up")]
+	[InlineData(typeof(GUITouchController), true, "Over Down Exit Up Over Down Up Exit")]
+	[InlineData(typeof(GUITouchControllerJS), false, "Down Up Down Up")]
+	[InlineData(typeof(GUITouchControllerJS), true, "Over Down Exit Up Over Down Up Exit")]
 	public void GuiTouchTurnsThePointerIntoMouseMessages(System.Type controller, bool hover, string seen)
 	{
 		GameObject element = new GameObject("Element");
@@ -118,12 +118,17 @@ public class ScreenTests : Scene
 		Recorder recorder = element.AddComponent<Recorder>();
 		Component touch = Camera.main.gameObject.AddComponent(controller);
 		controller.GetField("detectOnMouseOver").SetValue(touch, hover);
-		Input.mousePosition = new Vector3(240f, 160f, 0f);
+		Vector3 on = new Vector3(240f, 160f, 0f), off = new Vector3(10f, 10f, 0f);
+		Input.mousePosition = on;
 		Host.Run(0.1f);
-		Press(Input.mousePosition);
-		Host.Frame();
+		Press(on);
+		Press(off);
 		Release();
-		Input.mousePosition = new Vector3(10f, 10f, 0f);
+		Input.mousePosition = on;
+		Host.Run(0.1f);
+		Press(on);
+		Release();
+		Input.mousePosition = off;
 		Host.Run(0.1f);
 		Assert.Equal(seen, string.Join(" ", recorder.Seen));
 	}

@@ -76,6 +76,12 @@ public class GUITouchController : MonoBehaviour {
 			// A Unity object tests false when it is null or destroyed.
 			if (element) {
 				
+				// Moving straight onto another element ends the hover on the previous one first.
+				if (wasMouseOverInPrevFrame && element != prevFrameElement) {
+					prevFrameElement.SendMessage("OnMouseExit", null, SendMessageOptions.DontRequireReceiver);
+					wasMouseOverInPrevFrame = false;
+				}
+				
 				// If the script didn't know about it, send the OnMouseOver message now, setting
 				// the wasMouseOver flag for the next check.
 				if (!wasMouseOverInPrevFrame) {
@@ -99,8 +105,6 @@ public class GUITouchController : MonoBehaviour {
 					// OnMouseUp method to the element under the mouse (and not just the last element the
 					// mouse held down on).
 					element.SendMessage("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
-					// In this mode the release is only seen while the pointer is over some
-					// element; a release elsewhere leaves the flag set.
 					wasMouseDownInPrevFrame = false;
 	            }
 				
@@ -116,6 +120,11 @@ public class GUITouchController : MonoBehaviour {
 				// wasMouseOverInPrevFrame only becomes true in the branch that also sets
 				// prevFrameElement, so prevFrameElement is non-null here.
 				wasMouseOverInPrevFrame = false;
+			}
+			// A release off every element goes to the element the pointer was last over.
+			if (!element && wasMouseDownInPrevFrame && !Input.GetMouseButton(0)) {
+				prevFrameElement.SendMessage("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
+				wasMouseDownInPrevFrame = false;
 			}
 		} else {
 			// If detectOnMouseOver is not on, Input.GetMouseButtonDown() is used instead.

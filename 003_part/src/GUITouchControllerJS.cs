@@ -30,6 +30,12 @@ public class GUITouchControllerJS : MonoBehaviour{
           GUIElement guiElement = FindGUIElement(Camera.main , Input.mousePosition);
            if (guiElement) {
                
+               // Moving straight onto another element ends the hover on the previous one first.
+               if (wasMouseOverInPrevFrame && guiElement != prevFrameElement) {
+                  prevFrameElement.SendMessage("OnMouseExit",null,SendMessageOptions.DontRequireReceiver);
+                  wasMouseOverInPrevFrame = false;
+               }
+               
                // OnMouseOver is sent once on entry, not every frame.
                if (! wasMouseOverInPrevFrame) {
                   wasMouseOverInPrevFrame = true;
@@ -46,7 +52,7 @@ public class GUITouchControllerJS : MonoBehaviour{
                   }
                }
                else if (wasMouseDownInPrevFrame && !Input.GetMouseButton(0)) {
-                   // OnMouseUp goes only to an element still under the pointer at release.
+                   // OnMouseUp goes to the element under the pointer at release.
                    guiElement.SendMessage("OnMouseUp",null,SendMessageOptions.DontRequireReceiver);
                    wasMouseDownInPrevFrame = false;
                } 
@@ -61,6 +67,11 @@ public class GUITouchControllerJS : MonoBehaviour{
                    // here.
                    prevFrameElement.SendMessage("OnMouseExit",null,SendMessageOptions.DontRequireReceiver);  
                   wasMouseOverInPrevFrame = false;
+               }
+               // A release off every element goes to the element the pointer was last over.
+               if (wasMouseDownInPrevFrame && !Input.GetMouseButton(0)) {
+                   prevFrameElement.SendMessage("OnMouseUp",null,SendMessageOptions.DontRequireReceiver);
+                   wasMouseDownInPrevFrame = false;
                }
          }
       }
