@@ -57,7 +57,7 @@ public class PartsTests : Scene
 	}
 
 	[Fact]
-	public void SliderMultiMoveByMovesByItsAmountOnEachButtonTap()
+	public void SliderMultiMoveByMovesByItsAmountAndBackOnAlternateButtonTaps()
 	{
 		GameObject left = Button("SliderBtnLeft", -4f, -3f), right = Button("SliderBtnRight", 4f, -3f);
 		GameObject slider = Button("Slider", 0f, 0f);
@@ -74,9 +74,15 @@ public class PartsTests : Scene
 		Tap(left);
 		Host.Run(0.3f);
 		Assert.Equal(new Vector3(2f, 1f, 0f), slider.transform.position);
+		Tap(left);
+		Host.Run(0.3f);
+		Assert.Equal(Vector3.zero, slider.transform.position);
 		Tap(right);
 		Host.Run(0.3f);
-		Assert.Equal(new Vector3(0f, 2f, 0f), slider.transform.position);
+		Assert.Equal(new Vector3(-2f, 1f, 0f), slider.transform.position);
+		Tap(left);
+		Host.Run(0.3f);
+		Assert.Equal(Vector3.zero, slider.transform.position);
 	}
 
 	[Fact]

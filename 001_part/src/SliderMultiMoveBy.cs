@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Moves this object by (Xpos, Ypos) with iTween when a left click's raycast hits one of the two
-/// slider buttons.
+/// slider buttons, and back to where it started on the next such click.
 /// </summary>
 public class SliderMultiMoveBy : MonoBehaviour {
 
@@ -78,12 +78,12 @@ private GameObject SliderGO;
 				
 					//MoveLargeSliderBtns in pos x animation on click
 					if(SliderAtOriginalPosition){
-						// MoveBy is relative to the current position; the flag only selects
-						// MoveTime or ReturnMoveTime.
+						// From its original position the slider moves by the offset; from anywhere
+						// else it returns to the original position.
 						iTween.MoveBy(SliderGO, iTween.Hash("x",Xpos, "y",Ypos, "time", MoveTime));
 					SliderAtOriginalPosition = false;
 					}else{
-						iTween.MoveBy(SliderGO, iTween.Hash("x",Xpos, "y",Ypos, "time", ReturnMoveTime));
+						iTween.MoveTo(SliderGO, iTween.Hash("position",OriginalPostion, "time", ReturnMoveTime));
 					SliderAtOriginalPosition = true;
 					}
 			
@@ -95,7 +95,7 @@ private GameObject SliderGO;
 						iTween.MoveBy(SliderGO, iTween.Hash("x",-Xpos, "y",Ypos, "time", MoveTime));
 						SliderAtOriginalPosition = false;
 					}else{
-						iTween.MoveBy(SliderGO, iTween.Hash("x",-Xpos, "y",Ypos, "time",ReturnMoveTime));
+						iTween.MoveTo(SliderGO, iTween.Hash("position",OriginalPostion, "time",ReturnMoveTime));
 						SliderAtOriginalPosition = true;
 					}
 					
