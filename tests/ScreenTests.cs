@@ -60,10 +60,10 @@ public class ScreenTests : Scene
 	}
 
 	[Theory]
-	[InlineData(SendScoreSocial.Commands.facebook, false, "Facebook: post dialog Banzai Blowfish")]
+	[InlineData(SendScoreSocial.Commands.facebook, false, "Facebook: post dialog Banzai Blowfish http://www.game-site.example/index.php?id=RD http://www.studio.example/banzai/banzai.png Hey everyone just finished Level 2 In Stage 1 of Banzai Blowfish with a Score of 2900 ")]
 	[InlineData(SendScoreSocial.Commands.twitter, false, "Twitter: login dialog")]
 	[InlineData(SendScoreSocial.Commands.twitter, true, "Twitter: post Playing @examplegame on Level:2 - Stage:1 Score:2900 ")]
-	[InlineData(SendScoreSocial.Commands.email, false, "E-mail: to '' subject 'Try beating my score")]
+	[InlineData(SendScoreSocial.Commands.email, false, "E-mail: to '' subject 'Try beating my score in Banzai Blowfish!!:' body 'Check out my score: 2900 on Level 2 In Stage 1'")]
 	public void ShareButtonsShowTheirDialogOrPost(SendScoreSocial.Commands command, bool signedIn, string shown)
 	{
 		PlayerPrefs.SetInt("CurrentCompleteStage", 1);

@@ -114,11 +114,11 @@ public class SendScoreSocial : MonoBehaviour {
 	string msgsend = "Hey everyone just finished Level "+LevelCompleted+ " In Stage "+ CurrentStage +" of Banzai Blowfish with a Score of "+CurrentPlayerScore+" !!!!, try to beat that";
 				if(LogInStatus){
 				
-				FacebookAndroid.showPostMessageDialogWithOptions("http://www.game-site.example/index.php?id=RD", "Banzai Blowfish", "http://www.studio.example/banzai/banzai.png", "Check out this crazy addictive iPhone/iPad/iPod Touch game by Bright Forge Today!!! - Banzai Blowfish - http://www.game-site.example/index.php?id=RD");
+				FacebookAndroid.showPostMessageDialogWithOptions("http://www.game-site.example/index.php?id=RD", "Banzai Blowfish", "http://www.studio.example/banzai/banzai.png", msgsend);
 					
 				}else{
 					
-					FacebookAndroid.showPostMessageDialogWithOptions("http://www.game-site.example/index.php?id=RD", "Banzai Blowfish", "http://www.studio.example/banzai/banzai.png", "Check out this crazy addictive iPhone/iPad/iPod Touch game by Bright Forge Today!!! - Banzai Blowfish - http://www.game-site.example/index.php?id=RD");
+					FacebookAndroid.showPostMessageDialogWithOptions("http://www.game-site.example/index.php?id=RD", "Banzai Blowfish", "http://www.studio.example/banzai/banzai.png", msgsend);
 					
 				}
 		
@@ -151,9 +151,12 @@ public class SendScoreSocial : MonoBehaviour {
 		
 		
 		void SendMessageEmail(){
+					int CurrentStage = PlayerPrefs.GetInt("CurrentCompleteStage");
+					int LevelCompleted = PlayerPrefs.GetInt("CurrentCompleteLevel");
+					int CurrentPlayerScore = PlayerPrefs.GetInt("CurrentTabulatedScore");
 				
 					// The recipient is left empty for the player to fill in.
-					EtceteraAndroid.showEmailComposer (string.Empty, "Try beating my score in Banzai Blowfish!!:", "Check out my score:", true);
+					EtceteraAndroid.showEmailComposer (string.Empty, "Try beating my score in Banzai Blowfish!!:", "Check out my score: "+CurrentPlayerScore+" on Level "+LevelCompleted+" In Stage "+CurrentStage, true);
 		
 		}
 		
