@@ -28,8 +28,11 @@ public class ScreenTests : Scene
 		PauseButton();
 		Tap(GameObject.Find("PauseBtn"));
 		Assert.Contains("Sound: PauseBtn plays menupress once", Log);
+		Tap(GameObject.Find("PauseBtn"));
 		Host.Run(0.3f);
 		GameObject menu = GameObject.Find("PauseMenu(Clone)");
+		menu.name = "PauseMenu";
+		Assert.False(GameObject.Find("PauseMenu(Clone)"));
 		Assert.Equal(new Vector3(0.004032508f, 5.8f, -2.5f), menu.transform.position);
 		Assert.Equal(1f, Time.timeScale);
 		Host.Run(0.6f);
@@ -37,7 +40,7 @@ public class ScreenTests : Scene
 		Assert.Equal(0f, menu.transform.eulerAngles.z, 2);
 		Tap(GameObject.Find("PauseBtn"));
 		Host.Run(1f);
-		Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "plays menupress"));
+		Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(Log, "plays menupress").Count);
 	}
 
 	[Fact]

@@ -87,6 +87,9 @@ public class PauseGameBtnScript : MonoBehaviour {
 	public IEnumerator PauseProcedure() {
 		// The 0.3 s delay runs in scaled time, so it does not end while timeScale is 0.
 		yield return new WaitForSeconds(0.3f);
+		// A second tap or device pause during the delay finds the first menu already made.
+		if(ObjectToDragIn != null)
+			yield break;
 		// The menu spawns above the view; the spring rotation ignores timescale and calls
 		// PauseItNow by name when it ends.
 		ObjectToDragIn = Instantiate(PrefabObject, new Vector3(0.004032508f, 5.8f, -2.5f), Quaternion.identity) as GameObject;
