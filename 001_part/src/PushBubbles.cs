@@ -69,12 +69,10 @@ public class PushBubbles : MonoBehaviour {
 	
 	
 	
-	/// <summary>
-	/// Any collider leaving stops the push, not only the Player.
-	/// </summary>
 	void OnTriggerExit(Collider other){
-		
-		PushNow = false;		
+		if( other.gameObject.tag == "Player" ){
+			PushNow = false;
+		}
 	}
 
 }

@@ -74,8 +74,9 @@ public class PushFan : MonoBehaviour {
 	
 	
 	void OnTriggerExit(Collider other){
-		
-		PushNow = false;		
+		if( other.gameObject.tag == "Player" ){
+			PushNow = false;
+		}
 	}
 	
 	
