@@ -24,13 +24,12 @@ public class SwingArm : MonoBehaviour
 		ThisRigidBody = (Rigidbody)gameObject.GetComponent(typeof(Rigidbody));
 		ThisRigidBody.isKinematic = true;
 		OrginialRotation = gameObject.transform.rotation;
-		// The fallback velocity is negative, so it also replaces any negative setting the next
-		// start.
 		if (!(SwingForceVelocity >= 1f))
 		{
 			SwingForceVelocity = 100f;
 		}
-		if (!(SwingTargetVelocity >= 1f))
+		// The default target velocity is negative, so only a value under 1 either way is unset.
+		if (Mathf.Abs(SwingTargetVelocity) < 1f)
 		{
 			SwingTargetVelocity = -1600f;
 		}
