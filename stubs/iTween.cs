@@ -204,6 +204,6 @@ public class iTween : MonoBehaviour
 			return;
 		}
 		Destroy(this);
-		Callback("oncomplete", null);
+		Callback("oncomplete", args.ContainsKey("oncompleteparams") ? args["oncompleteparams"] : null);
 	}
 }

@@ -53,8 +53,8 @@ void OnTriggerExit(Collider theObject){
 		if(TutorialScreenGO != null)
 		{//ACTIVE CHECK
 			// Shrinks the pop-up to zero over 0.3 s, then iTween sends PopOffHelper to this
-			// object, which destroys it.
-			iTween.ScaleTo(TutorialScreenGO , iTween.Hash("x",0f, "y",0f,  "time",0.3f  ,"easetype","easeOutCubic", "oncomplete", "PopOffHelper","oncompletetarget", this.gameObject));
+			// object with that pop-up, which it destroys.
+			iTween.ScaleTo(TutorialScreenGO , iTween.Hash("x",0f, "y",0f,  "time",0.3f  ,"easetype","easeOutCubic", "oncomplete", "PopOffHelper","oncompletetarget", this.gameObject, "oncompleteparams", TutorialScreenGO));
 		}//TAG
 	}//COLLIDER
 		
@@ -64,8 +64,8 @@ void PopUpHelper(){
 	
 }
 
-void PopOffHelper(){
-	Destroy(TutorialScreenGO);
+void PopOffHelper(GameObject PopUpGO){
+	Destroy(PopUpGO);
 }
 
 void OnDrawGizmos() {
