@@ -11,7 +11,7 @@ public class IgnoreCollisionWith : MonoBehaviour {
 	
         // Null entries are logged and skipped; this object and each target both need colliders.
         for(var i=0; i<NoCollideArray.Length; i++){
-           GameObject target = NoCollideArray[i] as GameObject;
+           GameObject target = NoCollideArray[i];
            if(target == null) {
               Debug.Log("Ignore collision on "+gameObject.name+" Not set");
               continue;

@@ -39,7 +39,7 @@ public class LevelClearedController : MonoBehaviour {
 	
 	void Start () {
 	
-		LevelManagerGO = GameObject.FindWithTag("LevelManagerTag") as GameObject;
+		LevelManagerGO = GameObject.FindWithTag("LevelManagerTag");
 		ScriptLevelManager = LevelManagerGO.GetComponent<LevelManager>();
 		
 		RootManagerGO = GameObject.FindWithTag("RootGameManagerTag");

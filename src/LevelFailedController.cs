@@ -31,7 +31,7 @@ public class LevelFailedController : MonoBehaviour {
 	
 	void Start () {
 	
-		LevelManagerGO = GameObject.FindWithTag("LevelManagerTag") as GameObject;
+		LevelManagerGO = GameObject.FindWithTag("LevelManagerTag");
 		ScriptLevelManager = LevelManagerGO.GetComponent<LevelManager>();
 		
 		StageText.text = ("" + ScriptLevelManager.CurrentStage);
