@@ -17,9 +17,7 @@ public class CameraSwitch : MonoBehaviour
 		Height = Screen.height;
 		Width = Screen.width;
 		Debug.Log(" The Resultion is: Height =" + Height + " And width is:" + Width);
-		bool isPhone = false;
-		isPhone = DeviceType.IsDeviceTypeiPhone();
-		if (isPhone)
+		if (DeviceType.IsDeviceTypeiPhone())
 		{
 			CameraUseIphone(true);
 			Debug.Log("Using Phone Camera");

@@ -50,10 +50,9 @@ public class PauseGameBtnScript : MonoBehaviour {
 			PauseBtnCollider.size = new Vector3(0.0f, 0.3075737f, 0.28f);
 			PauseBtnCollider.center = new Vector3(0.0f, 0.0f, 0.002426403f);
 			//but above the BG on iPADS - cvasting to correct deviec
-			float v = 2.26f;
-			Vector3 v2 = thisGameObject.transform.position;
-			v2.y = v;
-			thisGameObject.transform.position = v2;
+			Vector3 raisedPosition = thisGameObject.transform.position;
+			raisedPosition.y = 2.26f;
+			thisGameObject.transform.position = raisedPosition;
 			
 		}
 		

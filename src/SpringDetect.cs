@@ -16,11 +16,10 @@ public class SpringDetect : MonoBehaviour
 	/// </summary>
 	public void OnCollisionEnter(Collision theObject)
 	{
-		bool muted = true;
 		if (theObject.gameObject.tag == "Player" && !AnimateSpring.isPlaying)
 		{
 			AnimateSpring.Play("springFront");
-			if (SoundFxToggleBridge.BridgeSoundFXMuted != muted)
+			if (!SoundFxToggleBridge.BridgeSoundFXMuted)
 			{
 				audio.PlayOneShot(PushSound);
 			}

@@ -136,12 +136,8 @@ public class TouchSlideController : MonoBehaviour {
 		/// </summary>
 		public bool AllowSwipe(SwipeDirection direction){
 			
-			int currentScreen = 0;
-			int MaxScreen = 0;
-				currentScreen = StageLevelSelectManager.GlobalCurrentPage;
-			
-			
-			MaxScreen = StageLevelSelectManager.GlobalAmountOfStages;
+			int currentScreen = StageLevelSelectManager.GlobalCurrentPage;
+			int MaxScreen = StageLevelSelectManager.GlobalAmountOfStages;
 			
 			
 			// With 0 stages page 1 matches this branch first, so Right is allowed there and Left

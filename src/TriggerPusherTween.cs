@@ -37,16 +37,14 @@ public class TriggerPusherTween : MonoBehaviour
 	}
 	public void AnimateButton()
 	{
-		GameObject target = thisGameObject;
 		Hash hash = new Hash();
 		hash.Add("amount", new Vector3(0f, 5f, 5f));
 		hash.Add("time", 1f);
-		iTween.PunchScale(target, hash);
+		iTween.PunchScale(thisGameObject, hash);
 		// ColourChange blocks a new colour flash while one is running, so rapid taps only punch
 		// the scale.
 		if (ColourChange)
 		{
-			GameObject colourTarget = thisGameObject;
 			Hash colourHash = new Hash();
 			// ColorFrom starts from these values and eases back to the current colour over half a
 			// second.
@@ -56,7 +54,7 @@ public class TriggerPusherTween : MonoBehaviour
 			colourHash.Add("onstart", "ColourChangeStart");
 			colourHash.Add("oncomplete", "ColourChangeEnd");
 			colourHash.Add("easetype", "linear");
-			iTween.ColorFrom(colourTarget, colourHash);
+			iTween.ColorFrom(thisGameObject, colourHash);
 		}
 	}
 	public void ColourChangeStart()
@@ -73,8 +71,7 @@ public class TriggerPusherTween : MonoBehaviour
 	/// </summary>
 	public void PlaySoundClip(string clipName)
 	{
-		bool muted = true;
-		if (SoundFxToggleBridge.BridgeSoundFXMuted != muted)
+		if (!SoundFxToggleBridge.BridgeSoundFXMuted)
 		{
 			AudioClip audioClip = Resources.Load(clipName) as AudioClip;
 			audio.PlayOneShot(audioClip);

@@ -31,26 +31,24 @@ public class TweenPusher : MonoBehaviour
 	{
 		iTween.Stop(gameObject, true);
 		transform.position = OrginialPosition;
-		GameObject target = gameObject;
 		Hash hash = new Hash();
 		hash.Add("y", MovebyAmount);
 		hash.Add("time", intime);
 		// iTween calls MoveBack by message on this object once the push ends.
 		hash.Add("onComplete", "MoveBack");
 		hash.Add("easetype", "linear");
-		iTween.MoveBy(target, hash);
+		iTween.MoveBy(gameObject, hash);
 	}
 	/// <summary>
 	/// Returns to the stored start in a tenth of a second.
 	/// </summary>
 	public void MoveBack()
 	{
-		GameObject target = gameObject;
 		Hash hash = new Hash();
 		hash.Add("position", OrginialPosition);
 		hash.Add("time", 0.1f);
 		hash.Add("easetype", "linear");
-		iTween.MoveTo(target, hash);
+		iTween.MoveTo(gameObject, hash);
 		print("over now");
 	}
 }
