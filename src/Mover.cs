@@ -53,7 +53,7 @@ public class Mover : MonoBehaviour
 		{
 			// Moving back until the position drops below StartPos; it can overshoot by one step
 			// before reversing.
-			if (!(CurrentPosDelta < StartPos))
+			if (CurrentPosDelta >= StartPos)
 			{
 				CurrentPosDelta -= Time.deltaTime * MoveSpeed;
 				if (MoverType == "Horizontal")
@@ -70,7 +70,7 @@ public class Mover : MonoBehaviour
 				ReverseFlag = false;
 			}
 		}
-		else if (!(CurrentPosDelta > StopPos))
+		else if (CurrentPosDelta <= StopPos)
 		{
 			CurrentPosDelta += Time.deltaTime * MoveSpeed;
 			if (MoverType == "Horizontal")

@@ -44,12 +44,12 @@ public class PropelPusher : MonoBehaviour
 				// keeps running each tick.
 				TraverseForwardCount += Time.deltaTime;
 			}
-			if (!(TraverseForwardCount <= StopAfter))
+			if (TraverseForwardCount > StopAfter)
 			{
 				ThisRigidBody.rigidbody.velocity = transform.TransformDirection(new Vector3(0f, 0f, 0f));
 				timer += Time.deltaTime;
 				PusherReachedEnd = true;
-				if (!(timer < timerToRetract))
+				if (timer >= timerToRetract)
 				{
 					print("retract");
 					// Time.time is at least 1 after the first second, which makes this Lerp land
@@ -70,7 +70,7 @@ public class PropelPusher : MonoBehaviour
 			}
 			dist = Vector3.Distance(OrginialPosition, gameObject.transform.position);
 			// Within a small tolerance counts as home, as the snap above may land one rounding step off.
-			if (!(dist > 0.001f) && !PusherAtStart)
+			if (dist <= 0.001f && !PusherAtStart)
 			{
 				ThisRigidBody.rigidbody.velocity = transform.TransformDirection(new Vector3(0f, 0f, 0f));
 				PusherAtStart = true;

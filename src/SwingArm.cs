@@ -24,7 +24,7 @@ public class SwingArm : MonoBehaviour
 		ThisRigidBody = (Rigidbody)gameObject.GetComponent(typeof(Rigidbody));
 		ThisRigidBody.isKinematic = true;
 		OrginialRotation = gameObject.transform.rotation;
-		if (!(SwingForceVelocity >= 1f))
+		if (SwingForceVelocity < 1f)
 		{
 			SwingForceVelocity = 100f;
 		}
@@ -42,7 +42,7 @@ public class SwingArm : MonoBehaviour
 		if (PusherActivated)
 		{
 			TraverseForwardCount += Time.deltaTime;
-			if (!(TraverseForwardCount < StopAfter))
+			if (TraverseForwardCount >= StopAfter)
 			{
 				transform.hingeJoint.useMotor = true;
 				JointMotor motor = transform.hingeJoint.motor;

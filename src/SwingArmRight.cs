@@ -22,11 +22,11 @@ public class SwingArmRight : MonoBehaviour
 		ThisRigidBody.isKinematic = true;
 		OrginialRotation = gameObject.transform.rotation;
 		// Values below 1 fall back to defaults; this arm swings the opposite way to SwingArm.
-		if (!(SwingForceVelocity >= 1f))
+		if (SwingForceVelocity < 1f)
 		{
 			SwingForceVelocity = 100f;
 		}
-		if (!(SwingTargetVelocity >= 1f))
+		if (SwingTargetVelocity < 1f)
 		{
 			SwingTargetVelocity = 1600f;
 		}
@@ -39,7 +39,7 @@ public class SwingArmRight : MonoBehaviour
 		if (PusherActivated)
 		{
 			TraverseForwardCount += Time.deltaTime;
-			if (!(TraverseForwardCount < StopAfter))
+			if (TraverseForwardCount >= StopAfter)
 			{
 				transform.hingeJoint.useMotor = true;
 				JointMotor motor = transform.hingeJoint.motor;
