@@ -6,9 +6,6 @@ public class CameraSwitch : MonoBehaviour
 	public GameObject CameraiPad;
 	public int Height;
 	public int Width;
-	public CameraSwitch()
-	{
-	}
 	/// <summary>
 	/// The phone or tablet camera is picked once at start; screen size is only logged.
 	/// </summary>

@@ -2,9 +2,6 @@ using UnityEngine;
 [System.Serializable]
 public class GravityAffect : MonoBehaviour
 {
-	public GravityAffect()
-	{
-	}
 	public void FixedUpdate()
 	{
 		// Adds 8 times the mass upward each step, which cancels 8 units of downward gravity

@@ -2,11 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class LavaAnimated : MonoBehaviour
 {
-	public float scrollSpeed;
-	public LavaAnimated()
-	{
-		scrollSpeed = 0.5f;
-	}
+	public float scrollSpeed = 0.5f;
 	public void Update()
 	{
 		// Offset grows with elapsed time, so at 0.5 the texture shifts half a tile per second.

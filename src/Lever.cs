@@ -6,14 +6,10 @@ public class Lever : MonoBehaviour
 	public Texture2D ButtonTexture_down;
 	public Texture2D ButtonTexture_up;
 	public float RotationSpeed;
-	public bool ClockWise;
+	public bool ClockWise = true;
 	private bool RotateFlag;
 	public float currentRotation;
 	private float RotateValue;
-	public Lever()
-	{
-		ClockWise = true;
-	}
 	public void Start()
 	{
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class Mover : MonoBehaviour
 {
-	public bool MoverActivated;
+	public bool MoverActivated = true;
 	public string MoverType;
 	public float TransformPos;
 	public float MoveSpeed;
@@ -10,10 +10,6 @@ public class Mover : MonoBehaviour
 	public float StopPos;
 	private float CurrentPosDelta;
 	public bool ReverseFlag;
-	public Mover()
-	{
-		MoverActivated = true;
-	}
 	/// <summary>
 	/// StartPos is the lower bound of travel and is taken from the placed position, so StopPos must
 	/// be set above it in world units.

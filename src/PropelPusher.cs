@@ -5,23 +5,18 @@ public class PropelPusher : MonoBehaviour
 	private Rigidbody ThisRigidBody;
 	private bool PusherActivated;
 	private bool PusherReachedEnd;
-	public bool PusherAtStart;
+	public bool PusherAtStart = true;
 	private TriggerPusher ScriptOnPusherButton;
 	public GameObject GUIObject;
 	public float timer;
 	public float timerToRetract;
 	public int ForceAmount;
 	public float StopAfter;
-	public bool PushVertically;
+	public bool PushVertically = true;
 	public float TraverseForwardCount;
 	private float TraverseBackCount;
 	private Vector3 OrginialPosition;
 	public float dist;
-	public PropelPusher()
-	{
-		PusherAtStart = true;
-		PushVertically = true;
-	}
 	public void Start()
 	{
 		ThisRigidBody = (Rigidbody)gameObject.GetComponent(typeof(Rigidbody));

@@ -4,9 +4,6 @@ public class SpringDetect : MonoBehaviour
 {
 	public Animation AnimateSpring;
 	public AudioClip PushSound;
-	public SpringDetect()
-	{
-	}
 	public void Update()
 	{
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class SwingArm : MonoBehaviour
 {
-	public Vector3 eulerAngleVelocity;
+	public Vector3 eulerAngleVelocity = new Vector3(0f, 0f, 100f);
 	private Rigidbody ThisRigidBody;
 	public bool PusherActivated;
 	private bool PusherReachedEnd;
@@ -12,10 +12,6 @@ public class SwingArm : MonoBehaviour
 	public float dist;
 	public float StopAfter;
 	public float TraverseForwardCount;
-	public SwingArm()
-	{
-		eulerAngleVelocity = new Vector3(0f, 0f, 100f);
-	}
 	/// <summary>
 	/// Values below 1 fall back to defaults, so a zero set in the inspector means use the default.
 	/// </summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class SwingArmRight : MonoBehaviour
 {
-	public Vector3 eulerAngleVelocity;
+	public Vector3 eulerAngleVelocity = new Vector3(0f, 0f, 100f);
 	private Rigidbody ThisRigidBody;
 	public bool PusherActivated;
 	private bool PusherReachedEnd;
@@ -12,10 +12,6 @@ public class SwingArmRight : MonoBehaviour
 	public float dist;
 	public float StopAfter;
 	public float TraverseForwardCount;
-	public SwingArmRight()
-	{
-		eulerAngleVelocity = new Vector3(0f, 0f, 100f);
-	}
 	public void Start()
 	{
 		ThisRigidBody = (Rigidbody)gameObject.GetComponent(typeof(Rigidbody));

@@ -2,9 +2,6 @@ using UnityEngine;
 [System.Serializable]
 public class TargetGoal : MonoBehaviour
 {
-	public TargetGoal()
-	{
-	}
 	public void Update()
 	{
 	}

@@ -5,9 +5,6 @@ public class TriggerPusher : MonoBehaviour
 	public GUIText DebugText;
 	public GameObject PusherGameObj;
 	private Rigidbody PrefabRigidBody;
-	public TriggerPusher()
-	{
-	}
 	public void Start()
 	{
 	}

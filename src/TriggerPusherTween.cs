@@ -14,9 +14,6 @@ public class TriggerPusherTween : MonoBehaviour
 	public GameObject PusherGameObj;
 	private Rigidbody PrefabRigidBody;
 	private bool ColourChange;
-	public TriggerPusherTween()
-	{
-	}
 	public void Start()
 	{
 		ColourChange = true;

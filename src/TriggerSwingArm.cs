@@ -11,9 +11,6 @@ public class TriggerSwingArm : MonoBehaviour
 	public GameObject SwingArmGameObj;
 	private Rigidbody PrefabRigidBody;
 	private bool ColourChange;
-	public TriggerSwingArm()
-	{
-	}
 	public void Start()
 	{
 		ColourChange = true;

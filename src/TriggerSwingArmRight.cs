@@ -11,9 +11,6 @@ public class TriggerSwingArmRight : MonoBehaviour
 	public GameObject SwingArmGameObj;
 	private Rigidbody PrefabRigidBody;
 	private bool ColourChange;
-	public TriggerSwingArmRight()
-	{
-	}
 	public void Start()
 	{
 		ColourChange = true;

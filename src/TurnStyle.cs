@@ -2,14 +2,10 @@ using UnityEngine;
 [System.Serializable]
 public class TurnStyle : MonoBehaviour
 {
-	public bool TurnStyleActivated;
+	public bool TurnStyleActivated = true;
 	public float StartPos;
 	public float TransformRot;
 	public float RotationSpeed;
-	public TurnStyle()
-	{
-		TurnStyleActivated = true;
-	}
 	public void Start()
 	{
 		StartPos = gameObject.transform.position.y;

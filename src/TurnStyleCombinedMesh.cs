@@ -2,12 +2,8 @@ using UnityEngine;
 [System.Serializable]
 public class TurnStyleCombinedMesh : MonoBehaviour
 {
-	public Vector3 eulerAngleVelocity;
+	public Vector3 eulerAngleVelocity = new Vector3(0f, 100f, 0f);
 	private Quaternion deltaRotation;
-	public TurnStyleCombinedMesh()
-	{
-		eulerAngleVelocity = new Vector3(0f, 100f, 0f);
-	}
 	public void FixedUpdate()
 	{
 		// The step scales with the physics tick, e.g. 100 degrees per second at 0.02 gives 2

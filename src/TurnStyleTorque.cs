@@ -2,9 +2,6 @@ using UnityEngine;
 [System.Serializable]
 public class TurnStyleTorque : MonoBehaviour
 {
-	public TurnStyleTorque()
-	{
-	}
 	public void Start()
 	{
 		// A single spin at start; after that only drag slows it down.

@@ -10,12 +10,8 @@ public class TweenPusher : MonoBehaviour
 	public float MovebyAmount;
 	public bool PostionPushed;
 	public GameObject GUIObject;
-	public bool PushVertically;
+	public bool PushVertically = true;
 	public ParticleEmitter DustParticle;
-	public TweenPusher()
-	{
-		PushVertically = true;
-	}
 	public void Start()
 	{
 		ThisRigidBody = (Rigidbody)gameObject.GetComponent(typeof(Rigidbody));
