@@ -21,8 +21,8 @@ public class GUITouchControllerJS : MonoBehaviour{
            // GUILayer.
            if (!camera.pixelRect.Contains(mousePosition))
               return null;
-            GUILayer GUILayer = camera.GetComponent(typeof(GUILayer)) as GUILayer; 
-            return GUILayer ? GUILayer.HitTest(mousePosition) : null;
+            GUILayer guiLayer = camera.GetComponent(typeof(GUILayer)) as GUILayer; 
+            return guiLayer ? guiLayer.HitTest(mousePosition) : null;
        }
     
 	public virtual  void Update() {

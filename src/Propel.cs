@@ -17,7 +17,7 @@ public class Propel : MonoBehaviour {
 		
 		// Moves to x = 3 over 4 s after a 1 s delay, then ping-pongs forever; iTween sends
 		// myUpdateFunction to this object on every update.
-		iTween.MoveTo (gameObject, iTween.Hash("x", 03, "time", 4, "delay", 1, "onupdate", "myUpdateFunction",  "looptype", iTween.LoopType.pingPong));
+		iTween.MoveTo (gameObject, iTween.Hash("x", 3, "time", 4, "delay", 1, "onupdate", "myUpdateFunction",  "looptype", iTween.LoopType.pingPong));
 		
 	}
 	

@@ -8,7 +8,7 @@ public class TriggerPusherTween : MonoBehaviour
 	/// The click test is by name, so another object with the same name also triggers this button.
 	/// </summary>
 	private RaycastHit hit;
-	private GameObject @object;
+	private GameObject _object;
 	private GameObject thisGameObject;
 	private TweenPusher ScriptOnPusher;
 	public GameObject PusherGameObj;

@@ -5,7 +5,7 @@ using UnityEngine;
 public class TriggerSwingArm : MonoBehaviour
 {
 	private RaycastHit hit;
-	private GameObject @object;
+	private GameObject _object;
 	private GameObject thisGameObject;
 	private SwingArm ScriptOnSwingArm;
 	public GameObject SwingArmGameObj;

@@ -5,7 +5,7 @@ using UnityEngine;
 public class TriggerSwingArmRight : MonoBehaviour
 {
 	private RaycastHit hit;
-	private GameObject @object;
+	private GameObject _object;
 	private GameObject thisGameObject;
 	private SwingArmRight ScriptOnSwingArm;
 	public GameObject SwingArmGameObj;
